@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game afresh through the player program for each test, with repeatable rolls and the
+/// console caught.
+/// </summary>
+public abstract class GameTest
+{
+    protected readonly StringWriter output = new StringWriter();
+
+    protected GameTest()
+    {
+        Console.SetOut(output);
+        GlobalControl.Instance = null;
+        AbilityHash.Abilities = new Hashtable();
+        UnityEngine.Random.InitState(7);
+        Program.Boot();
+    }
+
+    protected static void Play(params string[] steps)
+    {
+        foreach (string step in steps)
+        {
+            Program.Step(step);
+        }
+    }
+
+    protected static T Find<T>() where T : UnityEngine.Object
+    {
+        return UnityEngine.Object.FindObjectsOfType<T>()[0];
+    }
+
+    protected void AssertNoException()
+    {
+        Assert.DoesNotContain("Exception", output.ToString());
+    }
+}
