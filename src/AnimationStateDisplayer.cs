@@ -8,14 +8,13 @@ public class AnimationStateDisplayer : MonoBehaviour
     private void Start()
     {
         StateChecker = GetComponentInParent<Animator>();
-        // The clip is read once at Start, so the label keeps showing the starting clip.
-        CurrentState = StateChecker.GetCurrentAnimatorClipInfo(0);
     }
 
     // Update is called once per frame
     private void Update()
     {
-        // Throws if the animator had no clip playing at Start.
+        // Throws if the animator has no clip playing.
+        CurrentState = StateChecker.GetCurrentAnimatorClipInfo(0);
         GetComponent<UnityEngine.UI.Text>().text = CurrentState[0].clip.name;
     }
 }

@@ -12,6 +12,7 @@ public class CommandTweening : MonoBehaviour {
     void Start() {
         // Moves over 0.25 seconds, half the 0.5 seconds of the Z move.
         transform.DOLocalMoveX(Xshift, 0.25f);
+        AnimSeq = DOTween.Sequence();
         AnimSeq.Append(transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f, RotateMode.FastBeyond360));
         AnimSeq.Append(transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f, RotateMode.FastBeyond360));
         transform.DOMoveZ(0f, 0.5f);
