@@ -116,7 +116,7 @@ public static class Program
             }
             if (image != null && image.enabled)
             {
-                parts.Add("image alpha " + image.color.a.ToString("0.##") + (image.fillAmount < 1 ? " fill " + image.fillAmount.ToString("0.##") : "") + " at " + t.position);
+                parts.Add("image " + (image.sprite == null ? "" : "\"" + image.sprite.name + "\" ") + "alpha " + image.color.a.ToString("0.##") + (image.fillAmount < 1 ? " fill " + image.fillAmount.ToString("0.##") : "") + " at " + t.position);
             }
             if (slider != null)
             {

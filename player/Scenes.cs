@@ -14,6 +14,7 @@ public static class Scenes
     {
         SceneManager.builders["Initialization"] = Initialization;
         SceneManager.builders["SampleScene"] = SampleScene;
+        SceneManager.builders["BattleSystem"] = BattleSystem;
     }
 
     /// <summary>
@@ -161,6 +162,129 @@ public static class Scenes
         new GameObject("QuitInput").AddComponent<QuitInput>();
     }
 
+    /// <summary>
+    /// The battle, loaded beside the field: BattleLogic with its cameras, backdrop, world-shift
+    /// mask, prefabs and interface.
+    /// </summary>
+    static void BattleSystem()
+    {
+        BattleLogic logic = new GameObject("BattleLogic").AddComponent<BattleLogic>();
+        logic.BattleCamObj = logic.BattleCamera = Camera("Battle Camera");
+        logic.CulledCamera = Camera("Culled Camera");
+        logic.AltCamera = Camera("Alt Camera");
+        logic.Background = Make("Background", null);
+        logic.Background.AddComponent<SpriteRenderer>();
+        logic.Foreground = Make("Foreground", null);
+        logic.Foreground.AddComponent<SpriteRenderer>();
+        logic.Mask = Make("Mask", null);
+        logic.Mask.AddComponent<SpriteRenderer>();
+        logic.Mask.AddComponent<BattleShiftMask>().cam = logic.BattleCamera;
+        Transform prefabs = Make("Battle prefabs", null).transform;
+        prefabs.gameObject.SetActive(false);
+        logic.Commands = Commands(prefabs);
+        Image radial = Image("RadialHP", prefabs, 0, 0, 0);
+        radial.gameObject.AddComponent<RadialHP>();
+        Text("Percent", radial.transform, 0, 0).gameObject.AddComponent<RadialPercent>();
+        logic.RadialHPinstance = radial.gameObject;
+        logic.DmgNumber = Text("DmgNumber", prefabs, 0, 0);
+        logic.DmgNumber.color = new Color(1, 1, 1, 0);
+        logic.DmgNumber.gameObject.AddComponent<MoveNumbers>();
+        GameObject canvas = Canvas("GUIcanvas");
+        logic.GUIcanvas = canvas.GetComponent<Canvas>();
+        logic.TutorialBox = Image("TutorialBox", canvas.transform, 960, 540, 1).gameObject;
+        Text("Text", logic.TutorialBox.transform, 960, 540);
+        logic.Darkener = Image("Darkener", canvas.transform, 960, 540, 0.5f).gameObject;
+        logic.NexusGauge = UI("NexusGauge", canvas.transform, 160, 980);
+        logic.NexusGauge.AddComponent<Slider>();
+        logic.NexusGauge.AddComponent<BarMover>().type = "NP";
+        Image("Full", logic.NexusGauge.transform, 160, 980, 1).gameObject.AddComponent<ToggleDisplay>();
+        Image("Full word", logic.NexusGauge.transform, 160, 1030, 1).gameObject.AddComponent<ToggleDisplay>().isText = true;
+        logic.ShiftFollow = Image("ShiftFollow", canvas.transform, 0, 0, 1).rectTransform;
+        logic.ShiftWord = Image("ShiftWord", canvas.transform, 0, 540, 1).rectTransform;
+        logic.FadingPanel = Image("FadingPanel", canvas.transform, 960, 540, 0);
+        logic.FadingPanel.color = new Color(0, 0, 0, 0);
+        logic.InfoObj = Text("InfoObj", canvas.transform, 960, 100);
+        logic.CastedCmdDisplay = Image("CastedCmdDisplay", canvas.transform, 960, 1200, 1).rectTransform;
+        Text("Text", logic.CastedCmdDisplay, 960, 1200);
+        InfoPanel(canvas.transform);
+        Text("Enemy HP", canvas.transform, 300, 100).gameObject.AddComponent<EnemyHPget>();
+        Text("Command list", canvas.transform, 1700, 1000).gameObject.AddComponent<TestCommandList>();
+        logic.Filter = Make("Filter", null).AddComponent<PostProcessVolume>();
+    }
+
+    /// <summary>
+    /// The command menu: boxes W, A, S and D, each with an icon, a name, a cost and its unit.
+    /// </summary>
+    static GameObject Commands(Transform holder)
+    {
+        GameObject menu = UI("Commands", holder, 0, 0);
+        menu.AddComponent<Canvas>();
+        DisplayToggle toggle = menu.AddComponent<DisplayToggle>();
+        GameObject[] boxes = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            char type = "WASD"[i];
+            Image box = Image(type.ToString(), menu.transform, 0, 1 - i * 0.67f, 1);
+            box.gameObject.AddComponent<BoxTypeDeterminer>().type = type;
+            if (type == 'W')
+            {
+                box.gameObject.AddComponent<SpecialCommandTweening>();
+            }
+            Image("Icon", box.transform, -0.6f, box.transform.position.y, 1).gameObject.AddComponent<IconTypeDeterminer>().type = type;
+            GameObject name = Text("Name", box.transform, 0, box.transform.position.y).gameObject;
+            name.AddComponent<CommandNameDisplay>().type = type;
+            name.AddComponent<CommandTweening>().Xshift = 0.2f;
+            Text("Cost", box.transform, 0.8f, box.transform.position.y).gameObject.AddComponent<CostDisplay>().type = type;
+            Text("Unit", box.transform, 1.1f, box.transform.position.y).gameObject.AddComponent<CostType>().type = type;
+            boxes[i] = box.gameObject;
+        }
+        toggle.Wcommand = boxes[0];
+        toggle.Acommand = boxes[1];
+        toggle.Scommand = boxes[2];
+        toggle.Dcommand = boxes[3];
+        return menu;
+    }
+
+    /// <summary>
+    /// Cor's info panel; TweenLogic finds its parts by child order.
+    /// </summary>
+    static void InfoPanel(Transform canvas)
+    {
+        Image panel = Image("Info panel", canvas, 1500, 150, 1);
+        panel.gameObject.AddComponent<Mask>();
+        TweenLogic tween = panel.gameObject.AddComponent<TweenLogic>();
+        tween.Y = -100;
+        tween.BarX = 30;
+        tween.BarY = 50;
+        panel.gameObject.AddComponent<GUIflip>();
+        GameObject name = Text("Name", panel.transform, 1400, 200).gameObject;
+        name.AddComponent<GUIvalueDisplay>().type = "name";
+        name.AddComponent<AlignmentResolve>();
+        Image("Portrait", panel.transform, 1300, 150, 1).gameObject.AddComponent<TextFlip>();
+        GameObject hp = UI("HP bar", panel.transform, 1550, 170);
+        hp.AddComponent<Slider>();
+        hp.AddComponent<BarMover>().type = "HP";
+        HPbarTypeHandler fill = Image("Fill", hp.transform, 1550, 170, 1).gameObject.AddComponent<HPbarTypeHandler>();
+        fill.HighHP = Resources.Load<Sprite>("HighHP");
+        fill.MedHP = Resources.Load<Sprite>("MedHP");
+        fill.LowHP = Resources.Load<Sprite>("LowHP");
+        GameObject mp = UI("MP bar", panel.transform, 1550, 130);
+        mp.AddComponent<Slider>();
+        mp.AddComponent<BarMover>().type = "MP";
+        string[] values = { "HP", "MaxHP", "MP", "MaxMP" };
+        for (int i = 0; i < 4; i++)
+        {
+            Text(values[i], panel.transform, 1500 + 100 * (i % 2), 170 - 40 * (i / 2)).gameObject.AddComponent<GUIvalueDisplay>().type = values[i];
+        }
+    }
+
+    static Camera Camera(string name)
+    {
+        GameObject o = Make(name, null);
+        o.transform.position = new Vector3(0, 0, -10);
+        return o.AddComponent<Camera>();
+    }
+
     static GameObject Area(string name, float x)
     {
         GameObject area = Make(name, null);
@@ -173,10 +297,9 @@ public static class Scenes
 
     static Camera MainCamera()
     {
-        GameObject o = Make("Main Camera", null);
-        o.tag = "MainCamera";
-        o.transform.position = new Vector3(0, 0, -10);
-        return o.AddComponent<Camera>();
+        Camera cam = Camera("Main Camera");
+        cam.gameObject.tag = "MainCamera";
+        return cam;
     }
 
     static GameObject Make(string name, Transform parent)

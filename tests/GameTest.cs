@@ -19,6 +19,7 @@ public abstract class GameTest
         Console.SetOut(output);
         GlobalControl.Instance = null;
         AbilityHash.Abilities = new Hashtable();
+        BattleLogic.GUIcurrent = null;
         UnityEngine.Random.InitState(7);
         Program.Boot();
     }
