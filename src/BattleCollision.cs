@@ -34,6 +34,7 @@ public class BattleCollision : MonoBehaviour
         // True only while this area's battle has not been triggered.
         if (!HasTriggered[WhichInfo] == true)
         {
+            HasTriggered[WhichInfo] = true;
             // Stops the player before the scene transition so the character cannot keep sliding.
             PlayerController.speed = 0;
             Chr.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);

@@ -120,7 +120,7 @@ public class Command
             mult = 2;
             tgt.ReceivedCrit = true;
             // Any crit, including one on a heal, fills curNP to maxNP.
-            GlobalControl.Instance.curNP = GlobalControl.Instance.maxNP;
+            BattleLogic.Logic.curNP = BattleLogic.Logic.maxNP;
             return mult;
         }
         tgt.ReceivedCrit = false;
