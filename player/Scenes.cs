@@ -15,6 +15,8 @@ public static class Scenes
         SceneManager.builders["Initialization"] = Initialization;
         SceneManager.builders["SampleScene"] = SampleScene;
         SceneManager.builders["BattleSystem"] = BattleSystem;
+        SceneManager.builders["DemoEnd"] = EndScene;
+        SceneManager.builders["GameOver"] = EndScene;
     }
 
     /// <summary>
@@ -283,6 +285,16 @@ public static class Scenes
         GameObject o = Make(name, null);
         o.transform.position = new Vector3(0, 0, -10);
         return o.AddComponent<Camera>();
+    }
+
+    /// <summary>
+    /// "DemoEnd" and "GameOver": a screen that fades in, and Q to quit.
+    /// </summary>
+    static void EndScene()
+    {
+        MainCamera();
+        Image("Panel", Canvas("Canvas").transform, 960, 540, 1).gameObject.AddComponent<PanelFade>();
+        new GameObject("QuitInput").AddComponent<QuitInput>();
     }
 
     static GameObject Area(string name, float x)

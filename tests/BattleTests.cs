@@ -5,15 +5,6 @@ using Xunit;
 
 public class BattleTests : GameTest
 {
-    /// <summary>
-    /// Walks into battle area 0 and waits until Cor's first turn, the tutorial dismissed.
-    /// </summary>
-    static BattleLogic FirstTurn()
-    {
-        Play("Return", "wait 60", "RightArrow 120", "wait 110", "Return");
-        return BattleLogic.Logic;
-    }
-
     static string Label(string name)
     {
         foreach (Text text in Object.FindObjectsOfType<Text>())

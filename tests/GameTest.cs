@@ -32,6 +32,20 @@ public abstract class GameTest
         }
     }
 
+    /// <summary>
+    /// Walks from the title into a battle area (0 unless the ones before are marked won) and
+    /// waits for Cor's first turn, the tutorial dismissed.
+    /// </summary>
+    protected static BattleLogic FirstTurn(int area = 0)
+    {
+        for (int i = 0; i < area; i++)
+        {
+            GlobalControl.Instance.TriggerValue[i] = true;
+        }
+        Play("Return", "wait 60", "RightArrow " + new[] { 120, 220, 335 }[area], "wait 110", "Return");
+        return BattleLogic.Logic;
+    }
+
     protected static T Find<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectsOfType<T>()[0];
