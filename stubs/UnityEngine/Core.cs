@@ -266,7 +266,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value); }
         }
 
         public Transform root
