@@ -42,7 +42,7 @@ namespace UnityEngine
         {
             frame++;
             Input.Next(keys);
-            foreach (MonoBehaviour b in Live<MonoBehaviour>())
+            foreach (MonoBehaviour b in Snapshot<MonoBehaviour>())
             {
                 if (b.started && Runs(b))
                 {
@@ -50,7 +50,7 @@ namespace UnityEngine
                 }
             }
             Physics();
-            foreach (MonoBehaviour b in Live<MonoBehaviour>())
+            foreach (MonoBehaviour b in Snapshot<MonoBehaviour>())
             {
                 if (!b.started && Runs(b))
                 {
@@ -58,7 +58,7 @@ namespace UnityEngine
                     Send(b, "Start");
                 }
             }
-            foreach (MonoBehaviour b in Live<MonoBehaviour>())
+            foreach (MonoBehaviour b in Snapshot<MonoBehaviour>())
             {
                 if (b.started && Runs(b))
                 {
@@ -66,7 +66,7 @@ namespace UnityEngine
                 }
             }
             ResumeCoroutines(false);
-            foreach (Animator a in Live<Animator>())
+            foreach (Animator a in Snapshot<Animator>())
             {
                 if (Runs(a))
                 {
@@ -92,17 +92,17 @@ namespace UnityEngine
             }
         }
 
-        static List<T> Live<T>() where T : Component
+        static List<T> Snapshot<T>() where T : Component
         {
-            List<T> live = new List<T>();
+            List<T> found = new List<T>();
             foreach (Component c in components)
             {
                 if (c is T t)
                 {
-                    live.Add(t);
+                    found.Add(t);
                 }
             }
-            return live;
+            return found;
         }
 
         static bool Runs(Behaviour b)
@@ -458,14 +458,14 @@ namespace UnityEngine
         // box begins to overlap.
         static void Physics()
         {
-            foreach (Rigidbody2D body in Live<Rigidbody2D>())
+            foreach (Rigidbody2D body in Snapshot<Rigidbody2D>())
             {
                 if (body.gameObject.activeInHierarchy)
                 {
                     body.position += body.velocity * Time.deltaTime;
                 }
             }
-            List<BoxCollider2D> boxes = Live<BoxCollider2D>().FindAll(b => Runs(b));
+            List<BoxCollider2D> boxes = Snapshot<BoxCollider2D>().FindAll(b => Runs(b));
             foreach (BoxCollider2D trigger in boxes)
             {
                 foreach (BoxCollider2D other in boxes)
