@@ -47,8 +47,7 @@ public static class Scenes
 
     static GameObject Fighter(string name, Transform holder)
     {
-        GameObject fighter = Make(name, holder);
-        fighter.AddComponent<SpriteRenderer>();
+        GameObject fighter = SpriteObject(name, holder);
         fighter.AddComponent<Animator>().clips = new[]
         {
             Clip("Idle"),
@@ -71,8 +70,7 @@ public static class Scenes
         }
         if (name == "Boss")
         {
-            GameObject weapon = Make("Weapon", fighter.transform);
-            weapon.AddComponent<SpriteRenderer>();
+            GameObject weapon = SpriteObject("Weapon", fighter.transform);
             weapon.AddComponent<SpriteResolver>();
             weapon.AddComponent<WeaponHandler>();
         }
@@ -107,19 +105,15 @@ public static class Scenes
     static void SampleScene()
     {
         Camera cam = MainCamera();
-        GameObject cor = Make("Cor", null);
-        cor.AddComponent<SpriteRenderer>();
+        GameObject cor = SpriteObject("Cor", null);
         cor.AddComponent<Rigidbody2D>().gravityScale = 1;
         cor.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
         cor.AddComponent<Animator>();
         PlayerController player = cor.AddComponent<PlayerController>();
         cam.gameObject.AddComponent<CameraMove>().player = cor;
-        GameObject background = Make("Background", null);
-        background.AddComponent<SpriteRenderer>();
-        GameObject foreground = Make("Foreground", null);
-        foreground.AddComponent<SpriteRenderer>();
-        GameObject shiftMask = Make("ShiftMask", null);
-        shiftMask.AddComponent<SpriteRenderer>();
+        GameObject background = SpriteObject("Background", null);
+        GameObject foreground = SpriteObject("Foreground", null);
+        GameObject shiftMask = SpriteObject("ShiftMask", null);
         ShiftMask shift = shiftMask.AddComponent<ShiftMask>();
         shift.cam = cam;
         shift.Player = cor;
@@ -127,8 +121,7 @@ public static class Scenes
         Image dialogueBox = Image("DialogueBox", canvas.transform, 960, -1, 0);
         Text("Text", dialogueBox.transform, 960, -1);
         GameObject transition = Image("Transition", canvas.transform, 960, 540, 1).gameObject;
-        GameObject transitionMask = Make("TransitionMask", canvas.transform);
-        transitionMask.AddComponent<SpriteRenderer>();
+        GameObject transitionMask = SpriteObject("TransitionMask", canvas.transform);
         transitionMask.AddComponent<MaskScalar>().cam = cam;
         FieldTransitionMove move = transition.AddComponent<FieldTransitionMove>();
         move.all = new[] { background, foreground, shiftMask, dialogueBox.gameObject, transition };
@@ -174,12 +167,9 @@ public static class Scenes
         logic.BattleCamObj = logic.BattleCamera = Camera("Battle Camera");
         logic.CulledCamera = Camera("Culled Camera");
         logic.AltCamera = Camera("Alt Camera");
-        logic.Background = Make("Background", null);
-        logic.Background.AddComponent<SpriteRenderer>();
-        logic.Foreground = Make("Foreground", null);
-        logic.Foreground.AddComponent<SpriteRenderer>();
-        logic.Mask = Make("Mask", null);
-        logic.Mask.AddComponent<SpriteRenderer>();
+        logic.Background = SpriteObject("Background", null);
+        logic.Foreground = SpriteObject("Foreground", null);
+        logic.Mask = SpriteObject("Mask", null);
         logic.Mask.AddComponent<BattleShiftMask>().cam = logic.BattleCamera;
         Transform prefabs = Make("Battle prefabs", null).transform;
         prefabs.gameObject.SetActive(false);
@@ -312,6 +302,13 @@ public static class Scenes
         Camera cam = Camera("Main Camera");
         cam.gameObject.tag = "MainCamera";
         return cam;
+    }
+
+    static GameObject SpriteObject(string name, Transform parent)
+    {
+        GameObject o = Make(name, parent);
+        o.AddComponent<SpriteRenderer>();
+        return o;
     }
 
     static GameObject Make(string name, Transform parent)
