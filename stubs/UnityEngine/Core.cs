@@ -119,7 +119,7 @@ namespace UnityEngine
             }
             else
             {
-                Engine.StopCoroutinesTree(this);
+                Engine.StopCoroutines(owner => Engine.IsWithin(owner.transform, transform));
             }
         }
 
@@ -234,13 +234,7 @@ namespace UnityEngine
 
         public void StopAllCoroutines()
         {
-            foreach (Coroutine c in Engine.coroutines)
-            {
-                if (c.owner == this)
-                {
-                    c.stopped = true;
-                }
-            }
+            Engine.StopCoroutines(owner => owner == this);
         }
 
         public static void print(object message)

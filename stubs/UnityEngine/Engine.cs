@@ -223,16 +223,16 @@ namespace UnityEngine
             }
         }
 
-        static bool IsWithin(Transform t, Transform root)
+        internal static bool IsWithin(Transform t, Transform root)
         {
             return t == root || (t.parent != null && IsWithin(t.parent, root));
         }
 
-        internal static void StopCoroutinesTree(GameObject o)
+        internal static void StopCoroutines(Predicate<MonoBehaviour> owners)
         {
             foreach (Coroutine c in coroutines)
             {
-                if (IsWithin(c.owner.transform, o.transform))
+                if (owners(c.owner))
                 {
                     c.stopped = true;
                 }
@@ -289,13 +289,7 @@ namespace UnityEngine
         {
             c.destroyed = true;
             components.Remove(c);
-            foreach (Coroutine co in coroutines)
-            {
-                if (co.owner == c)
-                {
-                    co.stopped = true;
-                }
-            }
+            StopCoroutines(owner => ReferenceEquals(owner, c));
         }
 
         // Copies the whole hierarchy with every component and its field values, pointing references
