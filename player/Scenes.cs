@@ -319,11 +319,12 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A screen canvas; the objects on it are placed in screen pixels.
+    /// A screen canvas, which sits at the screen's centre; the objects on it are placed in screen
+    /// pixels.
     /// </summary>
     static GameObject Canvas(string name)
     {
-        GameObject o = UI(name, null, 0, 0);
+        GameObject o = UI(name, null, Screen.width / 2, Screen.height / 2);
         o.AddComponent<Canvas>();
         return o;
     }

@@ -88,6 +88,7 @@ public class NexusAndEndTests : GameTest
         Assert.True(logic.Mask.activeSelf);
         Assert.True(Find<TweenLogic>().transform.localScale.x < 0);
         Play("wait 100");
+        Assert.InRange(Find<TweenLogic>().transform.position.x, 0, 1920);
         Assert.False(logic.Mask.activeSelf);
         Assert.Same(logic.AltCamera, logic.BattleCamera);
         Assert.False(logic.BattleCamObj.enabled);
