@@ -840,6 +840,7 @@ public class BattleLogic : MonoBehaviour
     }
     public void CommandSet()
     {
+        Destroy(CommandCanvas);
         CommandCanvas = Instantiate(Commands, current.Sprite.transform);
         CommandCanvas.transform.position = new Vector3(current.Sprite.transform.position.x + 1.5f, current.Sprite.transform.position.y, 1);
         CommandCanvas.GetComponent<Canvas>().worldCamera = BattleCamera;

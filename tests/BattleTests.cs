@@ -111,6 +111,8 @@ public class BattleTests : GameTest
         Play("S", "wait 1");
         Assert.Equal("Not Enough MP!", logic.CastedCmdDisplay.GetComponentInChildren<Text>().text);
         Assert.True(logic.CommandCanvas.activeInHierarchy);
+        Play("Backspace", "wait 1");
+        Assert.Single(Object.FindObjectsOfType<DisplayToggle>());
     }
 
     [Fact]
