@@ -836,7 +836,7 @@ public class BattleLogic : MonoBehaviour
             NewText.GetComponent<Text>().font = Resources.Load<Font>("DamageNums");
         }
         NewText.text = Mathf.Abs(value).ToString();
-        Destroy(NewText, 2.0f);
+        Destroy(NewText.gameObject, 2.0f);
     }
     public void CommandSet()
     {
