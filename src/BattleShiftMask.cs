@@ -107,7 +107,7 @@ public class BattleShiftMask : MonoBehaviour
             Mask.transform.position = new Vector3(Center.x, Center.y, 0);
 
             //moving the object from the left to off screen to the right
-            Move = Mask.transform.DOMoveX(Center.x * 2, 1, false);
+            Move = Mask.transform.DOMoveX(Center.x + width, 1, false);
             
         }
         else
@@ -117,8 +117,8 @@ public class BattleShiftMask : MonoBehaviour
             BattleLogic.Logic.BattleCamObj.transform.position = BattleLogic.Logic.BattleCamera.transform.position;
             Mask.transform.localScale = new Vector3(width, height, 1);
             //set the position of the object to the right of the camera
-            Mask.transform.position = new Vector3(Center.x * 2, Center.y, 0);
-            //moving the object from the right to off screen to the left
+            Mask.transform.position = new Vector3(Center.x + width, Center.y, 0);
+            //moving the object from the right until it covers the screen
             Move = Mask.transform.DOMoveX(Center.x, 1, false);
             
         }
