@@ -43,11 +43,12 @@ public class AbilityHash : MonoBehaviour
     }
 
     /// <summary>
-    /// Hashtable.Add throws on a duplicate key, so two names hashing equal, or a second Awake on
-    /// the static table, will fail.
+    /// Hashtable.Add throws on a duplicate key, so two names hashing equal will fail. The static
+    /// table is cleared first, so a second Awake fills it afresh.
     /// </summary>
     private void LoadDataOntoHashTable()
     {
+        Abilities.Clear();
         Abilities.Add(HashData(Attack.Name), Attack);
         Abilities.Add(HashData(Guard.Name), Guard);
         Abilities.Add(HashData(Repos.Name), Repos);

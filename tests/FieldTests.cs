@@ -23,6 +23,8 @@ public class FieldTests : GameTest
         Assert.Equal("SampleScene", SceneManager.GetActiveScene().name);
         Assert.Same(global, GlobalControl.Instance);
         Assert.Equal(Vector3.zero, Find<PlayerController>().transform.position);
+        SceneManager.LoadScene("Initialization");
+        Assert.Equal(6, AbilityHash.Abilities.Count);
         AssertNoException();
     }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -18,7 +17,6 @@ public abstract class GameTest
     {
         Console.SetOut(output);
         GlobalControl.Instance = null;
-        AbilityHash.Abilities = new Hashtable();
         BattleLogic.GUIcurrent = null;
         UnityEngine.Random.InitState(7);
         Program.Boot();
