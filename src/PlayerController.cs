@@ -119,22 +119,8 @@ public class PlayerController : MonoBehaviour
             // Saved again so GlobalControl sees the new world in this frame.
             SaveData();
         }    
-    }
 
-	//For the movement settings of the player controller
-	private void FixedUpdate()
-	{
-        // During a transition the held input keeps the player moving at that rate.
-        if(!TransTime)
-        {
-            Xvalue = Input.GetAxis("Horizontal");
-        }
-        
-        MoveValue = new Vector2 (Xvalue, 0);
-        // Time.deltaTime here is the fixed step; at 0.02 s, speed 300 and full input this gives 6
-        // units per second.
-        value.velocity = MoveValue * (speed * Time.deltaTime);
-
+        // Key events are read here, once a frame, since a frame may run no FixedUpdate.
         //animator go left or go right
         if(Input.GetKeyDown(KeyCode.RightArrow))
 		{
@@ -154,6 +140,21 @@ public class PlayerController : MonoBehaviour
             run.SetBool("GoLeft", true);
             run.SetBool("isMoving", true);
         }
+    }
+
+	//For the movement settings of the player controller
+	private void FixedUpdate()
+	{
+        // During a transition the held input keeps the player moving at that rate.
+        if(!TransTime)
+        {
+            Xvalue = Input.GetAxis("Horizontal");
+        }
+        
+        MoveValue = new Vector2 (Xvalue, 0);
+        // Time.deltaTime here is the fixed step; at 0.02 s, speed 300 and full input this gives 6
+        // units per second.
+        value.velocity = MoveValue * (speed * Time.deltaTime);
     }
 
     //Save data
