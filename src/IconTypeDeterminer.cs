@@ -322,10 +322,7 @@ public class IconTypeDeterminer : MonoBehaviour
                         if (BattleLogic.GUIcurrent.Wcmd.Name.Equals("Guard"))
                         {
                             GetComponent<Image>().sprite = Resources.Load<Sprite>("Guard Icon");
-                            // When Shift is released, Guard moves 14 left of the origin, while
-                            // Start moves it 14 right. From an origin x of 100, Start places Guard
-                            // at 114 and a release places it at 86.
-                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX - 14f, OriginY,
+                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX + 14f, OriginY,
                             GetComponent<RectTransform>().position.z);
                         }
                     }
@@ -357,7 +354,7 @@ public class IconTypeDeterminer : MonoBehaviour
                         if (BattleLogic.GUIcurrent.Acmd.Name.Equals("Guard"))
                         {
                             GetComponent<Image>().sprite = Resources.Load<Sprite>("Guard Icon");
-                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX - 14f, OriginY,
+                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX + 14f, OriginY,
                             GetComponent<RectTransform>().position.z);
                         }
                     }
@@ -389,7 +386,7 @@ public class IconTypeDeterminer : MonoBehaviour
                         if (BattleLogic.GUIcurrent.Scmd.Name.Equals("Guard"))
                         {
                             GetComponent<Image>().sprite = Resources.Load<Sprite>("Guard Icon");
-                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX - 14f, OriginY,
+                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX + 14f, OriginY,
                             GetComponent<RectTransform>().position.z);
                             // Unlike Start, restoring Guard, Physical or Healing in the S and D
                             // slots keeps the (0,180,0,0) rotation that the Shift branch applied.
@@ -427,7 +424,7 @@ public class IconTypeDeterminer : MonoBehaviour
                         if (BattleLogic.GUIcurrent.Dcmd.Name.Equals("Guard"))
                         {
                             GetComponent<Image>().sprite = Resources.Load<Sprite>("Guard Icon");
-                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX - 14f, OriginY
+                            GetComponent<RectTransform>().localPosition = new Vector3(OriginX + 14f, OriginY
                             , GetComponent<RectTransform>().position.z);
                             GetComponent<RectTransform>().rotation = new Quaternion(0,180,0,0);
                         }
