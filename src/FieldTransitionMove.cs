@@ -67,7 +67,7 @@ public class FieldTransitionMove : MonoBehaviour
     {
         // Right offset is negated, so MoveAlongX shifts both edges the same way: value 800 gives
         // left -800, right +800.
-        rt.offsetMax = new Vector2(-val, rt.offsetMin.y);
+        rt.offsetMax = new Vector2(-val, rt.offsetMax.y);
     }
     void DisableAll()
     {
