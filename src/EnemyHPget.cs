@@ -20,7 +20,7 @@ public class EnemyHPget : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The displayed entry is always index 0, so later additions do not change what is shown.
+	/// Refills the list each frame, so it holds only the enemy shown at index 0.
 	/// </summary>
 	void Update () {
 		LoadData();
@@ -36,6 +36,7 @@ public class EnemyHPget : MonoBehaviour {
 	}
 
 	void Reconstruct(){
+		EnemyParty.Clear();
 		EnemyParty.Add(GlobalControl.Instance.Dummy);
 	}
 }
