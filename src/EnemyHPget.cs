@@ -37,6 +37,6 @@ public class EnemyHPget : MonoBehaviour {
 
 	void Reconstruct(){
 		EnemyParty.Clear();
-		EnemyParty.Add(GlobalControl.Instance.Dummy);
+		EnemyParty.Add(BattleLogic.WhichInfo == 2 ? GlobalControl.Instance.Boss : GlobalControl.Instance.Dummy);
 	}
 }

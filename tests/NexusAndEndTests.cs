@@ -38,6 +38,7 @@ public class NexusAndEndTests : GameTest
         int hp = logic.Cor.HP;
         Play("W", "Return", "wait 60");
         Assert.Equal(("Yellow", 99, 1), (logic.Boss.Mode, logic.Boss.Def, logic.Boss.Res));
+        Assert.Equal(logic.Boss.HP + " / 50", Find<EnemyHPget>().GetComponent<Text>().text);
         Assert.Equal(hp, logic.Cor.HP);
         Play("wait 100", "W", "Return", "wait 80");
         Assert.Equal("Jaune", logic.Boss.EnemyCommand.Name);
