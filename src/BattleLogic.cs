@@ -608,6 +608,10 @@ public class BattleLogic : MonoBehaviour
                     }
                 }
             }
+            else
+            {
+                TurnOrder.Dequeue();
+            }
         }
         
     }
