@@ -11,7 +11,7 @@ public class IconTypeDeterminer : MonoBehaviour
     /// Selects which command slot this icon follows: 'W', 'A', 'S' or 'D'. Any other value matches
     /// no case, so the icon is never changed.
     /// </summary>
-    public char type = new char();
+    public char type;
     private float OriginX;
     private float OriginY;
 
@@ -157,10 +157,7 @@ public class IconTypeDeterminer : MonoBehaviour
     {
         // Both Shift keys are polled every frame, so the alternate sprite and position are
         // reapplied on every frame the key is held.
-        bool r1 = Input.GetKey(KeyCode.LeftShift);
-        bool r2 = Input.GetKey(KeyCode.RightShift);
-
-        if (r1 || r2)
+        if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift))
         {
             switch (type)
             {
