@@ -220,11 +220,8 @@ public class BattleLogic : MonoBehaviour
     //Handling AI
     private void AIinvoke()
     {
-        Combatant c = current;
-        Character[] t = BattleParty;
-        List<Combatant> e = EnemyParty;
         Target = BattleParty[0];
-        c.AI(t, e, BattleCamera);
+        current.AI(BattleParty, EnemyParty, BattleCamera);
         AnimEventHandle(current, Target, true);
         EnemyTime = true;
     }
@@ -897,7 +894,6 @@ public class BattleLogic : MonoBehaviour
     }
     private void MoveFollower(RectTransform Obj)
     {
-        float width = Screen.width;
         if (inNexus)
         {
             Obj.transform.position = new Vector3(0, 0, 0);
@@ -905,7 +901,7 @@ public class BattleLogic : MonoBehaviour
         }
         else
         {
-            Obj.transform.position = new Vector3((width * 2), 0, 0);
+            Obj.transform.position = new Vector3(Screen.width * 2, 0, 0);
             Obj.DOLocalMoveX(-Screen.width/2 - 650, 1.1f);
         }
     }
@@ -923,7 +919,6 @@ public class BattleLogic : MonoBehaviour
     private void DisplayCastedCmd()
     {
         CastedCmdDisplay.gameObject.SetActive(true);
-        float height = Screen.height;
         CastedCmdDisplay.position = new Vector3(CastedCmdDisplay.position.x, Screen.height + (Screen.height * 0.11f), 0);
         if(current is Character)
         {
@@ -933,12 +928,11 @@ public class BattleLogic : MonoBehaviour
         {
             CastedCmdDisplay.GetComponentInChildren<Text>().text = current.EnemyCommand.Name;
         }
-        CastedCmdDisplay.DOMoveY(height, 0.1f);
+        CastedCmdDisplay.DOMoveY(Screen.height, 0.1f);
     }
     private void DisplayInfoInCmdBox(string s)
     {
         CastedCmdDisplay.gameObject.SetActive(true);
-        float height = Screen.height;
         CastedCmdDisplay.position = new Vector3(CastedCmdDisplay.position.x, Screen.height + (Screen.height * 0.11f), 0);
         if (current is Character)
         {
@@ -948,7 +942,7 @@ public class BattleLogic : MonoBehaviour
         {
             CastedCmdDisplay.GetComponentInChildren<Text>().text = s;
         }
-        CastedCmdDisplay.DOMoveY(height, 0.1f);
+        CastedCmdDisplay.DOMoveY(Screen.height, 0.1f);
         CastedCmdDisplay.DOMoveY(Screen.height + (Screen.height * 0.11f), 0.1f).SetDelay(2);
     }
     private void EndCmdDisplay()
