@@ -159,7 +159,7 @@ public class Command
             //PHYSICAL CALC
             if (element.Equals("Physical"))
             {
-                float pdmg = ((((float)Executor.Lvl / 1000) * Mathf.Pow((float)pAttackA, 2) + (pAttackA - pDefenseT)) * Tier) * (Random.Range(1f, 1.125f));
+                float pdmg = ((((float)Executor.Lvl / 1000) * Mathf.Pow(pAttackA, 2) + (pAttackA - pDefenseT)) * Tier) * (Random.Range(1f, 1.125f));
                 dReturn = pdmg - ((pDefenseT + target.Lvl) * Random.Range(1f, 1.125f));
                 // The subtraction result on the line above is overwritten here, so target defence
                 // and level only affect damage through the pAttackA - pDefenseT term.
@@ -172,7 +172,7 @@ public class Command
             }
 
             //MAGICAL DAMAGE
-            float mdmg = ((((float)Executor.Lvl / 1000) * Mathf.Pow((float)mAttackA, 2) + (mAttackA - mDefenseT)) * Tier) * (Random.Range(1f, 1.125f));
+            float mdmg = ((((float)Executor.Lvl / 1000) * Mathf.Pow(mAttackA, 2) + (mAttackA - mDefenseT)) * Tier) * (Random.Range(1f, 1.125f));
             dReturn = mdmg - ((mDefenseT + target.Lvl) * Random.Range(1f, 1.125f));
             dReturn = ((mdmg) * Crit(Executor, target) * target.GuardMult()) * weakness;
 
@@ -201,7 +201,7 @@ public class Command
         int medx = Executor.Mag;
         // Crit is also applied to heals, so a healing crit doubles the amount and sets
         // ReceivedCrit on the target.
-        dReturn = ((((float)Executor.Lvl / 1000) * Mathf.Pow((float)medx, 2) + (medx) + 10) * tier) * (Random.Range(1f, 1.125f)) * Crit(Executor, target);
+        dReturn = ((((float)Executor.Lvl / 1000) * Mathf.Pow(medx, 2) + (medx) + 10) * tier) * (Random.Range(1f, 1.125f)) * Crit(Executor, target);
         Executor.MPchange(cost);
         if (BattleLogic.Logic.inNexus) { dReturn *= 2f; }
         BarMover.doChangeHP = BattleLogic.curSelected;
