@@ -24,13 +24,13 @@ public class ShiftMask : MonoBehaviour
 
         inNexus = GlobalControl.Instance.inNexus;
 
-        // Screen centre at depth 1, whatever the variable's name.
-        Vector3 UpperLeftCorner = cam.ScreenToWorldPoint(new Vector3(Screen.width/2, Screen.height/2, 1.0f));
+        // Screen centre at depth 1.
+        Vector3 CenterScreen = cam.ScreenToWorldPoint(new Vector3(Screen.width/2, Screen.height/2, 1.0f));
 
         width = cam.orthographicSize * 2f * Screen.width / Screen.height;
         height = cam.orthographicSize * 2f;
 
-        transform.position = new Vector3(UpperLeftCorner.x, UpperLeftCorner.y, 0);
+        transform.position = new Vector3(CenterScreen.x, CenterScreen.y, 0);
         transform.localScale = new Vector3(width, height, 1);
     }
 
