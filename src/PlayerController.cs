@@ -19,7 +19,7 @@ public class PlayerController : MonoBehaviour
     public float cellsize;
     private float Yadjust;
 
-    private Rigidbody2D value;
+    private Rigidbody2D body;
     private BoxCollider2D collision;
     private BoxCollider PlaneCollision;
     private Vector2 MoveValue;
@@ -52,7 +52,7 @@ public class PlayerController : MonoBehaviour
         LoadData();
 
         //Move Controller
-        value = GetComponent<Rigidbody2D>();
+        body = GetComponent<Rigidbody2D>();
 
         //boxcollider
         img = GetComponent<SpriteRenderer>();
@@ -110,9 +110,9 @@ public class PlayerController : MonoBehaviour
 			}
                 
 
-            value.position = vect;
+            body.position = vect;
             // Negated gravity makes the body fall the other way in the other world.
-            value.gravityScale = -value.gravityScale;
+            body.gravityScale = -body.gravityScale;
 
             img.flipY = !img.flipY;
             inNexus = !inNexus;
@@ -154,7 +154,7 @@ public class PlayerController : MonoBehaviour
         MoveValue = new Vector2 (Xvalue, 0);
         // Time.deltaTime here is the fixed step; at 0.02 s, speed 300 and full input this gives 6
         // units per second.
-        value.velocity = MoveValue * (speed * Time.deltaTime);
+        body.velocity = MoveValue * (speed * Time.deltaTime);
     }
 
     //Save data
