@@ -12,7 +12,7 @@ public class BattleShiftMask : MonoBehaviour
 {
     public Camera cam;
     public Transform Object;
-    static Camera Scam;
+    static Camera sCam;
     static Transform sObj;
     static float width;
     static float height;
@@ -31,7 +31,7 @@ public class BattleShiftMask : MonoBehaviour
         Object = GetComponent<Transform>();
        
         inNexus = GlobalControl.Instance.inNexus;
-        Scam = cam;
+        sCam = cam;
         sObj = Object;
 
     }
