@@ -21,13 +21,13 @@ public class AbilityHash : MonoBehaviour
     /// Sums each char times 31^i. For "Ab": 65 + 98*31 = 3103. Long names can overflow the int, and
     /// Abs keeps the key non-negative.
     /// </summary>
-    public static int HashData(string hash)
+    public static int HashData(string data)
     {
         int hashedVal = 0;
         int prime = 31;
-        for (int i = 0; i < hash.Length; i++)
+        for (int i = 0; i < data.Length; i++)
         {
-            hashedVal += (int)(hash[i] * Mathf.Pow(prime, i));
+            hashedVal += (int)(data[i] * Mathf.Pow(prime, i));
         }
         return (Mathf.Abs(hashedVal));
     }
