@@ -16,11 +16,11 @@ public class CostType : MonoBehaviour {
         switch(type){
             case 'W': if(BattleLogic.GUIcurrent.Wcmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";};
                 break;
-            case 'A': if(BattleLogic.GUIcurrent.Acmd.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}  
+            case 'A': if(BattleLogic.GUIcurrent.Acmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}  
                 break;
-            case 'S': if(BattleLogic.GUIcurrent.Scmd.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+            case 'S': if(BattleLogic.GUIcurrent.Scmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                 break;
-            case 'D': if(BattleLogic.GUIcurrent.Dcmd.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+            case 'D': if(BattleLogic.GUIcurrent.Dcmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                 break;
         }
 	}
@@ -30,13 +30,13 @@ public class CostType : MonoBehaviour {
 		// Held modifier: this follows the alternate command's cost, in step with CostDisplay.
 		if(Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.LeftControl)){
             switch(type){
-                case 'W': if(BattleLogic.GUIcurrent.AltW.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+                case 'W': if(BattleLogic.GUIcurrent.AltW.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
-                case 'A': if(BattleLogic.GUIcurrent.AltA.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+                case 'A': if(BattleLogic.GUIcurrent.AltA.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
-                case 'S': if(BattleLogic.GUIcurrent.AltS.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+                case 'S': if(BattleLogic.GUIcurrent.AltS.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
-                case 'D': if(BattleLogic.GUIcurrent.AltD.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+                case 'D': if(BattleLogic.GUIcurrent.AltD.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
             }
         }
@@ -46,11 +46,11 @@ public class CostType : MonoBehaviour {
             switch(type){
                 case 'W': if(BattleLogic.GUIcurrent.Wcmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
-                case 'A': if(BattleLogic.GUIcurrent.Acmd.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+                case 'A': if(BattleLogic.GUIcurrent.Acmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
-                case 'S': if(BattleLogic.GUIcurrent.Scmd.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+                case 'S': if(BattleLogic.GUIcurrent.Scmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
-                case 'D': if(BattleLogic.GUIcurrent.Dcmd.MPcost != 0) {GetComponent<Text>().text = GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
+                case 'D': if(BattleLogic.GUIcurrent.Dcmd.MPcost != 0) {GetComponent<Text>().text = "MP"; GetComponent<Text>().color = MPcolor;} else {GetComponent<Text>().text = "";}
                     break;
             }
         }
